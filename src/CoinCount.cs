@@ -17,8 +17,9 @@ public class CoinCount : MonoBehaviour {
 
 		}
 		else{
-			// Seeds 200 coins on first run; on this frame count keeps its previous value.
+			// Seeds 200 coins on first run and shows them on this frame already.
 			PlayerPrefs.SetInt (DataStrings.KEY_COINS_COUNT, 200);
+			count = 200;
 
 		}
 		Ulti.SetRectTransformSize (CoinNum.gameObject.GetComponent<RectTransform> (), new Vector2 (100, 100));

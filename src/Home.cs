@@ -64,6 +64,7 @@ public class Home : MoBase
         m_Time = (int)Time.time;
         m_Level = PlayerPrefs.GetInt(DataStrings.KEY_CURRENT_REACHED_LEVEL, 1);
         MusicController.Music.BG_menu();
+        LoopShake(PlayButton.gameObject, 2);
 		// Checks the daily reward one second after the home screen starts.
 		Invoke("Reward", 1);
     }
