@@ -135,12 +135,12 @@ public class FacebookBase : MonoBehaviour {
 		} else if (!string.IsNullOrEmpty (result.PostId)) {
 			StartCoroutine(URecordCommon.URecordAppEvent(UAppEvent.FB_SHARE_SUCCESS));
 			StartCoroutine (URecordCommon.URecordClick (URecordPage.home, "setting_menu", "fb_share_button", "source_click_icon", "fb_share_successed"));
-			PuzzleManager.puzzleMananger.AddCoins (100);
-			PuzzleManager.puzzleMananger.PlayFlyCoinsAnim ();
+			PuzzleManager.puzzleManager.AddCoins (100);
+			PuzzleManager.puzzleManager.PlayFlyCoinsAnim ();
 			// The watch-video alert is closed after the reward if it is still open.
-			if(PuzzleManager.puzzleMananger.WatchVideoAlert.gameObject.activeSelf)
+			if(PuzzleManager.puzzleManager.WatchVideoAlert.gameObject.activeSelf)
 			{
-				PuzzleManager.puzzleMananger.CloseWatchVideoAlert ();
+				PuzzleManager.puzzleManager.CloseWatchVideoAlert ();
 			}
 
 		} else if (!string.IsNullOrEmpty (result.Error)) {
@@ -159,11 +159,11 @@ public class FacebookBase : MonoBehaviour {
 		} else if (!string.IsNullOrEmpty (result.PostId)) {
 			StartCoroutine(URecordCommon.URecordAppEvent(UAppEvent.FB_SHARE_SUCCESS));
 			StartCoroutine (URecordCommon.URecordClick (URecordPage.play, "setting_menu", "fb_share_button", "source_click_icon", "fb_share_successed"));
-			PuzzleManager.puzzleMananger.AddCoins (100);
-			PuzzleManager.puzzleMananger.PlayFlyCoinsAnim ();
-			if(PuzzleManager.puzzleMananger.WatchVideoAlert.gameObject.activeSelf)
+			PuzzleManager.puzzleManager.AddCoins (100);
+			PuzzleManager.puzzleManager.PlayFlyCoinsAnim ();
+			if(PuzzleManager.puzzleManager.WatchVideoAlert.gameObject.activeSelf)
 			{
-				PuzzleManager.puzzleMananger.CloseWatchVideoAlert ();
+				PuzzleManager.puzzleManager.CloseWatchVideoAlert ();
 			}
 		} else if (!string.IsNullOrEmpty (result.Error)) {
 			StartCoroutine(URecordCommon.URecordAppEvent(UAppEvent.FB_SHARE_FAILED));
@@ -186,11 +186,11 @@ public class FacebookBase : MonoBehaviour {
 			StartCoroutine(URecordCommon.URecordAppEvent(UAppEvent.FB_SHARE_SUCCESS));
 			StartCoroutine (URecordCommon.URecordClick (URecordPage.play_reward_fb_share_dialog, URecordPage.play_reward_fb_share_dialog, "fb_share_button", "source_click_icon", "fb_share_successed"));
 
-			PuzzleManager.puzzleMananger.AddCoins (100);
-			PuzzleManager.puzzleMananger.PlayFlyCoinsAnim ();
-			if(PuzzleManager.puzzleMananger.WatchVideoAlert.gameObject.activeSelf)
+			PuzzleManager.puzzleManager.AddCoins (100);
+			PuzzleManager.puzzleManager.PlayFlyCoinsAnim ();
+			if(PuzzleManager.puzzleManager.WatchVideoAlert.gameObject.activeSelf)
 			{
-				PuzzleManager.puzzleMananger.CloseWatchVideoAlert ();
+				PuzzleManager.puzzleManager.CloseWatchVideoAlert ();
 			}
 		} else if (!string.IsNullOrEmpty (result.Error)) {
 			StartCoroutine(URecordCommon.URecordAppEvent(UAppEvent.FB_SHARE_FAILED));
@@ -201,11 +201,11 @@ public class FacebookBase : MonoBehaviour {
 			StartCoroutine(URecordCommon.URecordAppEvent(UAppEvent.FB_SHARE_SUCCESS));
 			StartCoroutine (URecordCommon.URecordClick (URecordPage.play_reward_fb_share_dialog, URecordPage.play_reward_fb_share_dialog, "fb_share_button", "source_click_icon", "fb_share_successed"));
 
-			PuzzleManager.puzzleMananger.AddCoins (100);
-			PuzzleManager.puzzleMananger.PlayFlyCoinsAnim ();
-			if(PuzzleManager.puzzleMananger.WatchVideoAlert.gameObject.activeSelf)
+			PuzzleManager.puzzleManager.AddCoins (100);
+			PuzzleManager.puzzleManager.PlayFlyCoinsAnim ();
+			if(PuzzleManager.puzzleManager.WatchVideoAlert.gameObject.activeSelf)
 			{
-				PuzzleManager.puzzleMananger.CloseWatchVideoAlert ();
+				PuzzleManager.puzzleManager.CloseWatchVideoAlert ();
 			}
 
 		}

@@ -3,13 +3,13 @@ using UnityEngine.UI;
 
 public class PuzzleManager : MonoBehaviour
 {
-	public static PuzzleManager puzzleMananger;
+	public static PuzzleManager puzzleManager;
 	public Image WatchVideoAlert;
 	public Text CoinNum;
 
 	void Awake ()
 	{
-		puzzleMananger = this;
+		puzzleManager = this;
 	}
 
 	public void AddCoins (int coins)
