@@ -6,7 +6,7 @@ using UnityEngine;
 public class DataStrings
 {
 	public static readonly string KEY_COINS_COUNT = "coins_count";
-	public static readonly string KEY_FRISTTIME = "first_time";
+	public static readonly string KEY_FIRST_TIME = "first_time";
 	public static readonly string KEY_CURRENT_REACHED_LEVEL = "current_reached_level";
 	public static readonly string KEY_DAILY_BONUS_DAY_COUNT = "daily_bonus_day_count";
 	public static readonly string SESSION_LEVEL_COUNT = "session_level_count";

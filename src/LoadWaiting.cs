@@ -44,7 +44,7 @@ public class LoadWaiting : MoBase
         // The flag reads 1 when it has never been saved, so a new player goes straight into level
         // 1 instead of HomeScene. It is cleared after the load starts, so later launches open
         // HomeScene.
-        int firstOpen = PlayerPrefs.GetInt(DataStrings.KEY_FRISTTIME, 1);
+        int firstOpen = PlayerPrefs.GetInt(DataStrings.KEY_FIRST_TIME, 1);
         if (firstOpen == 1)
         {
             PlayerUtils PU = new PlayerUtils();
@@ -53,7 +53,7 @@ public class LoadWaiting : MoBase
             PLayerInfo.MODE = 1;
             PLayerInfo.MapPlayer = PU.GetPlayer(1);
             SceneManager.LoadSceneAsync("PlayScene", LoadSceneMode.Single);
-            PlayerPrefs.SetInt(DataStrings.KEY_FRISTTIME, 0);
+            PlayerPrefs.SetInt(DataStrings.KEY_FIRST_TIME, 0);
             yield return 0;
         }
         else

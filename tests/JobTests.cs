@@ -39,7 +39,7 @@ public class JobTests
 		Program.Start();
 		Assert.Equal("PlayScene", Engine.Scene);
 		Assert.Equal(1, PLayerInfo.MapPlayer.Level);
-		Assert.Equal(0, PlayerPrefs.GetInt(DataStrings.KEY_FRISTTIME, 1));
+		Assert.Equal(0, PlayerPrefs.GetInt(DataStrings.KEY_FIRST_TIME, 1));
 		Assert.Contains("record app_event event=ACTIVE", log.ToString());
 		Assert.Contains("record page_show page=loading source=source_click_icon value=enable", log.ToString());
 		Assert.StartsWith("art,ate,", PlayerPrefs.GetString(DataStrings.KEY_BONUS_WORDS));
