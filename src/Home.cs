@@ -69,13 +69,13 @@ public class Home : MoBase
 		Invoke("Reward", 1);
     }
 
-    void dailyBonnusUIShow()
+    void dailyBonusUIShow()
     {
 		string date = System.DateTime.Now.ToString("yy-MM-dd");
         // Each calendar day has its own key; a missing key reads as 1 (unclaimed), and Claim
         // writes 0.
-        int Reward = PlayerPrefs.GetInt(date, 1);
-        if (Reward == 1)
+        int reward = PlayerPrefs.GetInt(date, 1);
+        if (reward == 1)
         {
             DailyBonusUI.SetActive(true);
         }
