@@ -112,8 +112,7 @@ public class FacebookBase : MonoBehaviour {
 
 		if(!string.IsNullOrEmpty(result.RawResult)){
 
-			var dict = result.ResultDictionary;
-			foreach(var entry in dict){
+			foreach(var entry in result.ResultDictionary){
 				print(entry.Key);
 				print(entry.Value);
 			}
