@@ -11,11 +11,11 @@ using Xunit;
 
 // Each test launches the game through the host's scenes from cleared PlayerPrefs, runs its
 // commands, then reads the scene, PlayerPrefs and the log.
-public class JobTests
+public class GameTests
 {
 	StringWriter log = new StringWriter();
 
-	public JobTests()
+	public GameTests()
 	{
 		Console.SetOut(log);
 		PlayerPrefs.DeleteAll();
